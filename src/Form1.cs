@@ -94,6 +94,9 @@ namespace Favorito
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// Made before Show, so that under Mono a Close in Form1_Load (the license checks) does
+			// not leave Show to set the menu on a closed window and crash before the registry is saved.
+			this.CreateHandle();
 			g_strAppPath = @"C:\Program Files (x86)\LansaTix\Favorito";
 
 			g_strCfgFilePath = g_strAppPath + "\\msf\\fvo.txt";
@@ -1256,22 +1259,22 @@ namespace Favorito
 			if (bFind)
 			{
 				// don't forget that the [g_strCurrentFavoritesFolder] is the favorites folder.
-				string strCopyTo = this.g_strCurrentFavoritesFolder + "\\" + strFolder;
+				string strCopyTo = this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strFolder;
 				// Only the file name is checked at the destination; when it already exists, the
 				// else branch deletes it first so the copy does not fail.
-				if (!System.IO.File.Exists(strCopyTo + "\\" + strStringLeft) )
+				if (!System.IO.File.Exists(strCopyTo + Path.DirectorySeparatorChar + strStringLeft) )
 				{
 					try { 
-						System.IO.File.Move(this.g_strCurrentFavoritesFolder + "\\" + strStringLeft,strCopyTo);
-						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + "\\" + strStringLeft + " to " + strCopyTo );
+						System.IO.File.Move(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft,strCopyTo);
+						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft + " to " + strCopyTo );
 					} 
 					catch (Exception) 
 					{
 						// Runs when the Move call throws: the file is copied under its own name
 						// into the folder, then the source is deleted, so both copies never stay.
-						System.IO.File.Copy(this.g_strCurrentFavoritesFolder + "\\" + strStringLeft,strCopyTo +"\\"+strStringLeft);
-						System.IO.File.Delete(this.g_strCurrentFavoritesFolder + "\\" + strStringLeft);
-						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + "\\" + strStringLeft + " to " + this.g_strCurrentFavoritesFolder + "\\" + strFolder );
+						System.IO.File.Copy(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft,strCopyTo +Path.DirectorySeparatorChar+strStringLeft);
+						System.IO.File.Delete(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft);
+						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft + " to " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strFolder );
 					}
 				}
 				else
@@ -1280,10 +1283,10 @@ namespace Favorito
 					{
 						// Deleting the destination first is required because File.Copy without an
 						// overwrite flag throws if the target exists.
-						System.IO.File.Delete(strCopyTo + "\\" + strStringLeft);
-						System.IO.File.Copy(this.g_strCurrentFavoritesFolder + "\\" + strStringLeft,strCopyTo +"\\"+strStringLeft);
-						System.IO.File.Delete(this.g_strCurrentFavoritesFolder + "\\" + strStringLeft);
-						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + "\\" + strStringLeft + " to " + this.g_strCurrentFavoritesFolder + "\\" + strFolder );
+						System.IO.File.Delete(strCopyTo + Path.DirectorySeparatorChar + strStringLeft);
+						System.IO.File.Copy(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft,strCopyTo +Path.DirectorySeparatorChar+strStringLeft);
+						System.IO.File.Delete(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft);
+						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft + " to " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strFolder );
 					}
 					catch (Exception exp2)
 					{
@@ -1309,7 +1312,7 @@ namespace Favorito
 				oProcessOne.EnableRaisingEvents=false;
 				oProcessOne.StartInfo.FileName="iexplore";
 				// The favorite's file path is passed to the browser as its argument.
-				oProcessOne.StartInfo.Arguments = g_strCurrentFavoritesFolder + "\\" + strTitle;
+				oProcessOne.StartInfo.Arguments = g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strTitle;
 				oProcessOne.Start();
 			}
 			else
@@ -1326,7 +1329,7 @@ namespace Favorito
 				string strFavoritoItem = this.lstFavoritos.SelectedItem.ToString();
 				string strTitle = strFavoritoItem.Substring(0,strFavoritoItem.IndexOf("||"));
 				// Deletes the file itself from disk; the list is rebuilt afterward by fnRefresh.
-				File.Delete(g_strCurrentFavoritesFolder + "\\" + strTitle);
+				File.Delete(g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strTitle);
 				MessageBox.Show("Favorite Deleted.");
 				fnRefresh();
 			}
@@ -1507,7 +1510,7 @@ namespace Favorito
             Registry.SetValue(g_keyName, "lastfolderchecked", fnGetStringPart(this.txtCurrentFavoritesFolders.Text), RegistryValueKind.String);
 			// Builds the path from the text box, which always mirrors g_strCurrentFavoritesFolder,
 			// plus the subfolder name without its "||n" suffix.
-			this.g_strCurrentFavoritesFolder = this.txtCurrentFavoritesFolders.Text + "\\" + fnGetStringPart(lstFavoritoFolders.SelectedItem.ToString());
+			this.g_strCurrentFavoritesFolder = this.txtCurrentFavoritesFolders.Text + Path.DirectorySeparatorChar + fnGetStringPart(lstFavoritoFolders.SelectedItem.ToString());
 			this.txtCurrentFavoritesFolders.Text = this.g_strCurrentFavoritesFolder;
 			fnRefresh();
 		}
@@ -1579,12 +1582,12 @@ namespace Favorito
 						{
 							// File.Move throws if the target exists, so an existing file of the
 							// same name is deleted first.
-							if (System.IO.File.Exists(sPathDest + "\\" + sFavoritoTxt))
+							if (System.IO.File.Exists(sPathDest + Path.DirectorySeparatorChar + sFavoritoTxt))
 							{
-								System.IO.File.Delete(sPathDest + "\\" + sFavoritoTxt);
+								System.IO.File.Delete(sPathDest + Path.DirectorySeparatorChar + sFavoritoTxt);
 							}
-							System.IO.File.Move(this.g_strCurrentFavoritesFolder + "\\" + sFavoritoTxt,folderBrowserDialog1.SelectedPath + "\\" + sFavoritoTxt);
-							MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + "\\" + sFavoritoTxt + " to " + this.g_strCurrentFavoritesFolder + "\\" + folderBrowserDialog1.SelectedPath );
+							System.IO.File.Move(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + sFavoritoTxt,folderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar + sFavoritoTxt);
+							MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + sFavoritoTxt + " to " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + folderBrowserDialog1.SelectedPath );
 							fnRefresh();
 						}
 					} 
@@ -1607,7 +1610,7 @@ namespace Favorito
 				oProcessOne = new System.Diagnostics.Process();
 				oProcessOne.EnableRaisingEvents=false;
 				oProcessOne.StartInfo.FileName="iexplore";
-				oProcessOne.StartInfo.Arguments = g_strCurrentFavoritesFolder + "\\" + strTitle;
+				oProcessOne.StartInfo.Arguments = g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strTitle;
 				oProcessOne.Start();
 			}
 			else

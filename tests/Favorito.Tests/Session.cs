@@ -37,7 +37,7 @@ namespace Favorito.Tests
 			Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
 		}
 
-		/// <summary>A favorites folder holding Amazon.url, BBC-News.url, CNN-News.url and Example.url, and the subfolders News and Tech.</summary>
+		/// <summary>A favorites folder holding Amazon.url, BBC-News.url, BBC-Sport.url and Example.url, and the subfolders News and Tech.</summary>
 		public Session()
 		{
 			this.Favorites = Path.Combine(this.Work, "fav");
@@ -45,7 +45,7 @@ namespace Favorito.Tests
 			{
 				Directory.CreateDirectory(Path.Combine(this.Favorites, folder));
 			}
-			foreach (string name in new[] { "Amazon", "BBC-News", "CNN-News", "Example" })
+			foreach (string name in new[] { "Amazon", "BBC-News", "BBC-Sport", "Example" })
 			{
 				File.WriteAllText(Path.Combine(this.Favorites, name + ".url"), "[InternetShortcut]\r\nURL=http://" + name.ToLower() + ".example/\r\n");
 			}

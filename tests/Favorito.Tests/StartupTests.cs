@@ -27,7 +27,7 @@ namespace Favorito.Tests
 				}
 				Assert.StartsWith("Todays date is : ", File.ReadAllText(Session.Msf + "fvolog.txt"));
 				Assert.Equal(s.Favorites, s.Get<System.Windows.Forms.TextBox>("txtCurrentFavoritesFolders").Text);
-				Assert.Equal(new[] { "Amazon.url||", "BBC-News.url||", "CNN-News.url||", "Example.url||" }, s.Items("lstFavoritos").OrderBy(x => x));
+				Assert.Equal(new[] { "Amazon.url||", "BBC-News.url||", "BBC-Sport.url||", "Example.url||" }, s.Items("lstFavoritos").OrderBy(x => x));
 				Assert.Equal("4", s.Get<System.Windows.Forms.TextBox>("txtNumFavoritos").Text);
 				Assert.Equal(2, s.Items("lstFavoritoFolders").Length);
 			});

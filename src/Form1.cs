@@ -212,11 +212,12 @@ namespace Favorito
 						iGo = 0;
 					}
 					string strCheck = "";
-					// The substring scan covers positions from the last hit to the end only. It
-					// reads g_strArrFavoritos, which fnFillFavorites fills in the same order as
-					// the list box.
-					for (int i = iGo ; i < iNext ; i++)
+					// Like FindString, the substring scan starts after the last hit and wraps round
+					// to it. It reads g_strArrFavoritos, which fnFillFavorites fills in the same
+					// order as the list box.
+					for (int k = 1 ; k <= iNext ; k++)
 					{
+						int i = (iGo + k) % iNext;
 						strCheck = "";
 						// get the value to check, the listbox or arraylist is indexed 0..n
 						try
@@ -240,8 +241,8 @@ namespace Favorito
 			catch (Exception)
 			{
 			}
-			// Stays -1 only when neither search ran or matched. Otherwise it is the position of a
-			// match, or 0 when the scan found nothing.
+			// Stays -1 when neither search matched, and 0 when FindString threw. Otherwise it is
+			// the position of a match.
 			return iResult;
 		}
 		/// <summary>
@@ -1265,7 +1266,7 @@ namespace Favorito
 				if (!System.IO.File.Exists(strCopyTo + Path.DirectorySeparatorChar + strStringLeft) )
 				{
 					try { 
-						System.IO.File.Move(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft,strCopyTo);
+						System.IO.File.Move(this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft,strCopyTo + Path.DirectorySeparatorChar + strStringLeft);
 						MessageBox.Show("Successfully Moved " + this.g_strCurrentFavoritesFolder + Path.DirectorySeparatorChar + strStringLeft + " to " + strCopyTo );
 					} 
 					catch (Exception) 
@@ -1381,8 +1382,7 @@ namespace Favorito
 				try
 				{
 					ip = this.fnAlwaysFindSearch();
-					// On -1 the search is retried once from the top, so repeated Go presses can
-					// wrap round the list.
+					// On -1 the search is retried once from the top.
 					if (ip == -1)
 					{
 						this.g_iSearchIndex = 0; // reset if not found

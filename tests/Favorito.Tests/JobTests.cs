@@ -44,6 +44,11 @@ namespace Favorito.Tests
 				s.Get<TextBox>("txtSearch").Text = "sport";
 				s.Click("buttonXP2");
 				Assert.Equal("BBC-Sport.url||", favorites.SelectedItem);
+				s.Get<TextBox>("txtSearch").Text = "-";
+				s.Click("buttonXP2");
+				first = (string)favorites.SelectedItem;
+				s.Click("buttonXP2");
+				Assert.Equal(new[] { "BBC-News.url||", "BBC-Sport.url||" }, new[] { first, (string)favorites.SelectedItem }.OrderBy(x => x));
 				s.Get<TextBox>("txtSearch").Text = "zzz";
 				s.Click("buttonXP2");
 				Assert.Equal(-1, favorites.SelectedIndex);

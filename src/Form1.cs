@@ -187,7 +187,6 @@ namespace Favorito
         }
 		private int fnAlwaysFindSearch()
 		{
-			int iNext = g_iNumOfFavoritos;
 			string strFindMe = this.txtSearch.Text.Trim().ToLower();
 			int iGo = 0;
 			int iFind = 0;
@@ -215,9 +214,9 @@ namespace Favorito
 					// Like FindString, the substring scan starts after the last hit and wraps round
 					// to it. It reads g_strArrFavoritos, which fnFillFavorites fills in the same
 					// order as the list box.
-					for (int k = 1 ; k <= iNext ; k++)
+					for (int k = 1 ; k <= g_iNumOfFavoritos ; k++)
 					{
-						int i = (iGo + k) % iNext;
+						int i = (iGo + k) % g_iNumOfFavoritos;
 						strCheck = "";
 						// get the value to check, the listbox or arraylist is indexed 0..n
 						try
@@ -1173,11 +1172,9 @@ namespace Favorito
 		}
 		public string fnGetVal(string strFavoritoItem)
 		{
-			string strReturn = "";
 			// Throws when "||" is missing, because IndexOf gives -1 and the start becomes 1 past a
 			// mismatched length.
-			strReturn = strFavoritoItem.Substring(strFavoritoItem.IndexOf("||")+2,strFavoritoItem.Length-(strFavoritoItem.IndexOf("||")+2));
-			return strReturn;
+			return strFavoritoItem.Substring(strFavoritoItem.IndexOf("||")+2,strFavoritoItem.Length-(strFavoritoItem.IndexOf("||")+2));
 		}
 		public int fnCountNumMovesRequired()
 		{
@@ -1204,7 +1201,7 @@ namespace Favorito
 				strNumStr = this.fnGetVal(this.lstFavoritos.Items[ip].ToString());
 				// Items still ending in a bare "||" from fnFillFavorites carry no assignment and
 				// are skipped.
-				if (Convert.ToInt32(strNumStr.Length) > 0  )
+				if (strNumStr.Length > 0)
 				{
 					this.fnPerformMovesForItem(this.lstFavoritos.Items[ip].ToString());
 				}
@@ -1229,11 +1226,11 @@ namespace Favorito
 			string strArrayItem = "";
 			string strFolder = "";
 			
-			// 1 - strFaforitoItem is the item passed in, i.e., something like www.amazon.com||3
+			// 1 - strFavoritoItem is the item passed in, i.e., something like www.amazon.com||3
 			strStringLeft = strFavoritoItem;
 
 			
-			// 2 - strStringReadStringLeft will be 3, it is the index value.
+			// 2 - strStringRead will be 3, it is the index value.
 			strStringRead = strStringLeft.Substring(strStringLeft.IndexOf("||"),strStringLeft.Length-strStringLeft.IndexOf("||")).Replace("||","");
 	
 
@@ -1248,7 +1245,7 @@ namespace Favorito
 				strArrayItem = g_strArrFavoritoFolders[ip].ToString();
 				// get the folder index.
 				strFolderValue = strArrayItem.Substring(strArrayItem.IndexOf("||")+2,strArrayItem.Length- (strArrayItem.IndexOf("||")+2));
-				// strFolderValue should equal to strStringReadStringLeft
+				// strFolderValue should equal to strStringRead
 				if (strFolderValue.CompareTo(strStringRead) == 0)
 				{
 					// get the folder to move it into.
@@ -1368,16 +1365,13 @@ namespace Favorito
 		{
 			FavoritoMessage mlh = new FavoritoMessage();
 			mlh.MyMessage = strMyMessage;
-			DialogResult f1 = mlh.ShowDialog();
-			return f1;
+			return mlh.ShowDialog();
 		}
 		private void btnGo_Click(object sender, System.EventArgs e)
 		{
 			int ip = 0;
-			bool bRetValue = true;
-			// bRetValue is always true here, so this branch runs whenever favorites have been
-			// loaded. The multiselect branch below runs only when the count is zero.
-			if (this.g_iNumOfFavoritos > 0  && bRetValue != false)
+			// The multiselect branch below runs only when no favorites are loaded.
+			if (this.g_iNumOfFavoritos > 0)
 			{
 				try
 				{

@@ -125,7 +125,7 @@ namespace Favorito
 				// The using statement also closes the StreamReader.
 				string strLine = "";
       
-				using (StreamReader sr = new StreamReader(@"C:\Program Files (x86)\LansaTix\Favorito\msf\appfolders.txt")) 
+				using (StreamReader sr = new StreamReader(g_strAppFolders)) 
 				{
 					while ( (strLine = sr.ReadLine()) != null) 
 					{
@@ -1004,7 +1004,7 @@ namespace Favorito
 				// The using statement also closes the StreamReader.
 				string strLine = "";
       
-				using (StreamReader sr = new StreamReader(@"C:\Program Files (x86)\LansaTix\Favorito\msf\fvo.txt")) 
+				using (StreamReader sr = new StreamReader(g_strCfgFilePath)) 
 				{
 					strLine = "";
 					g_strArrFavoritoFolders.Clear();

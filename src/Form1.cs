@@ -1363,9 +1363,9 @@ namespace Favorito
 		}
 		public DialogResult fnFavoritoMessage(string strMyMessage)
 		{
-			FavoritoMessage mlh = new FavoritoMessage();
-			mlh.MyMessage = strMyMessage;
-			return mlh.ShowDialog();
+			FavoritoMessage fm = new FavoritoMessage();
+			fm.MyMessage = strMyMessage;
+			return fm.ShowDialog();
 		}
 		private void btnGo_Click(object sender, System.EventArgs e)
 		{
